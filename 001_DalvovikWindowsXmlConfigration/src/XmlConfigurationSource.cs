@@ -162,9 +162,8 @@ namespace Dalvovik.Windows.XmlConfigration
             }
 
 
-            // Saves to the path as written in the attribute, not the base-directory path
-            // LoadLocalXml resolved.
-            element.Save(configurationAttribute.Path);
+            // Saves to the file LoadLocalXml read: a relative path resolves against the base directory.
+            element.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configurationAttribute.Path));
         }
 
 
