@@ -9,7 +9,7 @@ namespace Dalvovik.Windows.TestTools.Models.Configs
     /// xml中的语言的显示转换配置参数
     /// </summary>
     [ConfigurationSourceBuilder(ConfigTarget = typeof(LanguageConfig), ConfigurationSourceType = typeof(XmlConfigurationSource))]
-    [ConfigurationPath(Path = @"Configs\LanguageConfig.xml")]
+    [ConfigurationPath(Path = "Configs/LanguageConfig.xml")]
     [XmlRoot(ElementName = "config")]
     public class LanguageConfig
     {
