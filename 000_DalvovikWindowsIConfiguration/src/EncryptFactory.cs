@@ -1,5 +1,6 @@
 using Dalvovik.Windows.IConfiguration.Model;
 using System;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -20,12 +21,9 @@ namespace Dalvovik.Windows.IConfiguration
         {
             using (var aes = CreateAlgorithm(encryptType))
             {
-                aes.GenerateIV();
-                var cipher = aes.EncryptCbc(Encoding.UTF8.GetBytes(value), aes.IV);
-                var result = new byte[aes.IV.Length + cipher.Length];
-                aes.IV.CopyTo(result, 0);
-                cipher.CopyTo(result, aes.IV.Length);
-                return Convert.ToBase64String(result);
+                var iv = RandomNumberGenerator.GetBytes(aes.BlockSize / 8);
+                var cipher = aes.EncryptCbc(Encoding.UTF8.GetBytes(value), iv);
+                return Convert.ToBase64String(iv.Concat(cipher).ToArray());
             }
         }
 
