@@ -70,6 +70,11 @@ namespace Dalvovik.Windows.XmlConfigration
                 return default(T);
 
             }
+            finally
+            {
+                // Closed here as well, so a parse error does not leave the file open.
+                fs?.Dispose();
+            }
         }
         /// <summary>
         /// Unlike the file helpers, this lets malformed XML exceptions reach the caller.
