@@ -368,32 +368,32 @@ namespace Dalvovik.Windows.TestTools.Models
             if (DataBaseDbType == DatabaseTypeEnum.GestureRecognize)
             {
                 //对应上期望结果描述
-                string[] expectedResutlsItemSource = new string[] { "", "删除", "圆(框选)", "插入空格(向下直线)", "删除空格(向上直线)", "插入文字(开口向上折线)", "插入文字(开口向下折线)", "回车功能(90度横折线)", "Tab功能键(横线加箭头)", "矩形(框选)", "横线(框选)" };
+                string[] expectedResultsItemSource = new string[] { "", "删除", "圆(框选)", "插入空格(向下直线)", "删除空格(向上直线)", "插入文字(开口向上折线)", "插入文字(开口向下折线)", "回车功能(90度横折线)", "Tab功能键(横线加箭头)", "矩形(框选)", "横线(框选)" };
                 // Out-of-range codes show the raw value; for example code 3 shows the third
                 // gesture label, but 15 shows "15".
-                if(selectValue<0||selectValue>=expectedResutlsItemSource.Length)
+                if(selectValue<0||selectValue>=expectedResultsItemSource.Length)
                 {
                     FileTypeDisPlayValue = FileType.SelectedModel;
                 }
                 else
                 {
-                    FileTypeDisPlayValue = expectedResutlsItemSource[selectValue];
+                    FileTypeDisPlayValue = expectedResultsItemSource[selectValue];
                 }                
             }
             //形状识别库
             else if(DataBaseDbType == DatabaseTypeEnum.ShapeRecognize)
             {
                 //对应上期望结果描述
-                string[] expectedResutlsItemSource = { "", "直线", "圆形/椭圆形", "折线(仅一个折角,如V)", "", "", "矩形/斜矩形", "平行四边形", "", "菱形", "等腰三角形" , "等边三角形", "正五角星" , "正五边形" , "抛物线", "直线起点带箭头", "直线末端带箭头" , "直线起点末端都带箭头" , "抛物线起点带箭头" , "抛物线末端带箭头" , "抛物线起点末端都带箭头" , "心形", "云朵", "普通四边形", "普通三角形" };
+                string[] expectedResultsItemSource = { "", "直线", "圆形/椭圆形", "折线(仅一个折角,如V)", "", "", "矩形/斜矩形", "平行四边形", "", "菱形", "等腰三角形" , "等边三角形", "正五角星" , "正五边形" , "抛物线", "直线起点带箭头", "直线末端带箭头" , "直线起点末端都带箭头" , "抛物线起点带箭头" , "抛物线末端带箭头" , "抛物线起点末端都带箭头" , "心形", "云朵", "普通四边形", "普通三角形" };
                 // Some shape codes (4, 5, 8) map to empty strings, so those codes display as blank
                 // rather than as the raw value.
-                if (selectValue < 0 || selectValue >= expectedResutlsItemSource.Length)
+                if (selectValue < 0 || selectValue >= expectedResultsItemSource.Length)
                 {
                     FileTypeDisPlayValue = FileType.SelectedModel;
                 }
                 else
                 {
-                    FileTypeDisPlayValue = expectedResutlsItemSource[selectValue];
+                    FileTypeDisPlayValue = expectedResultsItemSource[selectValue];
                 }
             }
             else

@@ -211,12 +211,12 @@ namespace Dalvovik.Windows.TestTools.Models
                 // no usable lines.
                 if (valueArray.Count > 0)
                 {
-                    int chineseIndex = valueArray.FindIndex(p => p.Equals(language));
+                    int languageIndex = valueArray.FindIndex(p => p.Equals(language));
                     // An unknown language leaves the previous LanguageDisplayContent in place
                     // instead of clearing it.
-                    if (chineseIndex >= 0)
+                    if (languageIndex >= 0)
                     {
-                        LanguageDisplayContent = displayArray[chineseIndex];
+                        LanguageDisplayContent = displayArray[languageIndex];
                     }
                 }
                 OnPropertyChanged("Language");
@@ -588,7 +588,7 @@ namespace Dalvovik.Windows.TestTools.Models
         {
             // Both Windows and Unix line endings are accepted; lines are trimmed and blank ones
             // dropped.
-            List<string> line = languageConfig.LanguageDisplayAndValue.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None).Select(p =>
+            List<string> lines = languageConfig.LanguageDisplayAndValue.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None).Select(p =>
             {
                 return p.Trim();
             }).Where(p =>
@@ -596,7 +596,7 @@ namespace Dalvovik.Windows.TestTools.Models
                 return !string.IsNullOrEmpty(p);
             }).ToList();
 
-            foreach (string item in line)
+            foreach (string item in lines)
             {
                 // A line with no '=' makes displayAndValue hold one item and index 1 throws, so
                 // the config must keep that form. Text after a second '=' is ignored.
