@@ -25,8 +25,8 @@ namespace Dalvovik.Windows.TestTools.Models.OldDbModel
             action = 0;
             // The defaults are full pressure and a tilt of 1.0, not zero, so a default-built point
             // does not read as no contact.
-            pressure = (float)1.0;
-            tilt = (float)1.0;
+            pressure = 1.0f;
+            tilt = 1.0f;
             orientation = 0;
             isHistory = false;
         }
