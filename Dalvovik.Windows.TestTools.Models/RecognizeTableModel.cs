@@ -16,7 +16,7 @@ namespace Dalvovik.Windows.TestTools.Models
         //该语言xml配置信息
         private readonly LanguageConfig languageConfig = ConfigurationFactory.BuildConfiguration<LanguageConfig>();
         /// <summary>
-        /// Not read by any member shown here.
+        /// Not read by any member of this class.
         /// </summary>
         private List<ComboBoxItemModel<string>> lstLanguageStatus = new List<ComboBoxItemModel<string>>();
 

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace Dalvovik.Windows.TestTools.Models.PointsModel
 {
     /// <summary>
-    /// Holds one sample's stroke points plus its ids and backtest outcome; member names are kept
-    /// lower case as given.
+    /// Holds one sample's stroke points plus its ids and backtest outcome.
     /// </summary>
     public class PointsModel
     {
